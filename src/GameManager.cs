@@ -21,6 +21,8 @@ public class GameManager : MonoBehaviour {
     private GameObject RunBlade;
     [SerializeField]
     private GameObject[] ChekPoint;
+    [SerializeField]
+    private GameObject[] Untensil;
     public AutoCam _CameraTarget;
     private int switch_camera = 1;
     /// <summary>
@@ -28,10 +30,14 @@ public class GameManager : MonoBehaviour {
     /// moves to the truck.
     /// </summary>
     private int dem = 2;
+    /// <summary>
+    /// The tractor's tool, as "CurrentUntensil" records it: 1 plow, 2 seeders, 3 irrigation.
+    /// </summary>
+    private int demUntensil = 1;
     // Use this for initialization
     void Start () {
         PlayerPrefs.SetInt("currentCar", 1);
-        
+        PlayerPrefs.SetInt("CurrentUntensil", 1);
         
     }
 	
@@ -83,6 +89,23 @@ public class GameManager : MonoBehaviour {
         {
             dem = 1;
         }
+    }
+    /// <summary>
+    /// Cycles the tractor's tools: plow, seeders, irrigation machine, then back to the plow. Only the
+    /// chosen tool is shown, and "CurrentUntensil" tells GradenFinish which one it is.
+    /// </summary>
+    public void ChangeUntensil()
+    {
+        demUntensil++;
+        if (demUntensil > 3)
+        {
+            demUntensil = 1;
+        }
+        for (int i = 0; i < Untensil.Length; i++)
+        {
+            Untensil[i].SetActive(i == demUntensil - 1);
+        }
+        PlayerPrefs.SetInt("CurrentUntensil", demUntensil);
     }
     /// <summary>
     /// Alternates between the view camera and the vehicle for the current car. switch_camera is
