@@ -92,7 +92,7 @@ public static class Player
         {
             case Text t: return " text \"" + t.text + "\"";
             case Image i: return " sprite " + Name(i.sprite) + " fill " + i.fillAmount.ToString("F2", CultureInfo.InvariantCulture);
-            case MeshRenderer r: return " texture " + Name(r.material.mainTexture);
+            case MeshRenderer r: return " texture " + Name(r.material.mainTexture) + " color " + r.material.color;
             case AutoCam a: return " target " + Name(a.target);
             case CarUserControl car: return " throttle " + car.throttle + " brake " + car.brake + " steer " + car.steer + " gear " + car.gear;
             case ReturnQuaternion q: return " start " + q.TargetRotation.eulerAngles;

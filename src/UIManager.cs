@@ -103,6 +103,13 @@ public class UIManager : MonoBehaviour {
     // Update is called once per frame
     void Update () {
         ChooseCar();
+        if (condition) {
+            if (isNext) {
+                NextCar();
+            } else {
+                PreCar();
+            }
+        }
     }
 
     public void btnOK() {
@@ -126,9 +133,10 @@ public class UIManager : MonoBehaviour {
     }
 
     public void btnSave() {
-        // Copies currentLevel into LevelSave. A missing currentLevel key saves 0.
-        PlayerPrefs.SetInt("LevelSave", PlayerPrefs.GetInt("currentLevel"));
-        Debug.Log (PlayerPrefs.GetInt ("LevelSave"));
+        // Copies currentLevel into CurrentSave, where Continue resumes. A missing currentLevel key
+        // saves 0.
+        PlayerPrefs.SetInt("CurrentSave", PlayerPrefs.GetInt("currentLevel"));
+        Debug.Log (PlayerPrefs.GetInt ("CurrentSave"));
     }
 
     IEnumerator sleep() {
@@ -186,11 +194,13 @@ public class UIManager : MonoBehaviour {
     }
 
     public static void SaveColor (int colorNumber, int _carNumber) {
-        
+        PlayerPrefs.SetInt("CarColor" + _carNumber, colorNumber);
     }
 
     public void LoadColor (int _carNumber) {
-
+        // Index 0, nothing saved yet, is the default white like 1.
+        Color[] colors = { Color.white, Color.white, Color.red, Color.yellow, Color.green };
+        carForm[_carNumber].GetComponent<MeshRenderer>().material.color = colors[PlayerPrefs.GetInt("CarColor" + _carNumber)];
     }
 
     public void btnNextCar() {   
@@ -202,6 +212,7 @@ public class UIManager : MonoBehaviour {
         } else {            
             LoadColor (currentCar);
             condition = true;
+            StartCoroutine(sleep());
             isNext = true;
             this.mTime = System.DateTime.Now.Second;
             setInformation (currentCar);
@@ -216,6 +227,7 @@ public class UIManager : MonoBehaviour {
         } else {                                    
             LoadColor (currentCar);
             condition = true;
+            StartCoroutine(sleep());
             isNext = false;
             this.mTime = System.DateTime.Now.Second;
             setInformation (currentCar);
