@@ -94,9 +94,9 @@ public class Level : MonoBehaviour
         {
             if (CountShowDialog == 0)
             {
-                textDialog.text = Data[0].ToString();
-                txtLabel.text = Data2[0].ToString();
-                PointMisson[0].gameObject.SetActive(true);
+                textDialog.text = Data[0];
+                txtLabel.text = Data2[0];
+                PointMisson[0].SetActive(true);
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;
@@ -110,8 +110,8 @@ public class Level : MonoBehaviour
                 // "GradenLevel" gates which tool changes the plot textures in PlowEnvent: 1 plow,
                 // 2 seeders, 3 irrigation, 4 second plow.
                 PlayerPrefs.SetInt("GradenLevel" ,1);
-                textDialog.text = Data[1].ToString();
-                txtLabel.text= Data2[1].ToString();
+                textDialog.text = Data[1];
+                txtLabel.text= Data2[1];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;
@@ -123,14 +123,14 @@ public class Level : MonoBehaviour
             Debug.Log("Vao nhiem vu 3");
             if (CountShowDialog == 0)
             {
-                textDialog.text = Data[2].ToString();
-                txtLabel.text = Data2[2].ToString();
+                textDialog.text = Data[2];
+                txtLabel.text = Data2[2];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;
             }
             // Re-activated every frame while on level 3, not just when the briefing shows.
-            PointMisson[1].gameObject.SetActive(true);
+            PointMisson[1].SetActive(true);
             this.Mission3();
         }
         if (PlayerPrefs.GetInt("currentLevel") == 4)
@@ -138,8 +138,8 @@ public class Level : MonoBehaviour
             if (CountShowDialog == 0)
             {
                 PlayerPrefs.SetInt("GradenLevel", 2);
-                textDialog.text = Data[3].ToString();
-                txtLabel.text = Data2[3].ToString();
+                textDialog.text = Data[3];
+                txtLabel.text = Data2[3];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;
@@ -150,21 +150,21 @@ public class Level : MonoBehaviour
         {
             if (CountShowDialog == 0)
             {
-                textDialog.text = Data[4].ToString();
-                txtLabel.text = Data2[4].ToString();
+                textDialog.text = Data[4];
+                txtLabel.text = Data2[4];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;
             }
-            PointMisson[2].gameObject.SetActive(true);
+            PointMisson[2].SetActive(true);
             Mission5();
         }
         if (PlayerPrefs.GetInt("currentLevel") == 6)
         {
             if (CountShowDialog == 0)
             {
-                textDialog.text = Data[5].ToString();
-                txtLabel.text = Data2[5].ToString();
+                textDialog.text = Data[5];
+                txtLabel.text = Data2[5];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;
@@ -177,11 +177,11 @@ public class Level : MonoBehaviour
         {
             if (CountShowDialog == 0)
             {
-                textDialog.text = Data[6].ToString();
-                txtLabel.text = Data2[6].ToString();
+                textDialog.text = Data[6];
+                txtLabel.text = Data2[6];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
-                PointMisson[3].gameObject.SetActive(true);
+                PointMisson[3].SetActive(true);
                 CountShowDialog = 1;
             }
             // Mission8 moves to level 8.
@@ -192,8 +192,8 @@ public class Level : MonoBehaviour
             if (CountShowDialog == 0)
             {
                 PlayerPrefs.SetInt("GradenLevel", 3);
-                textDialog.text = Data[7].ToString();
-                txtLabel.text = Data2[7].ToString();
+                textDialog.text = Data[7];
+                txtLabel.text = Data2[7];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 cherry.SetActive(true);
@@ -207,8 +207,8 @@ public class Level : MonoBehaviour
             if (CountShowDialog == 0)
             {
                 PlayerPrefs.SetInt("GradenLevel", 4);
-                textDialog.text = Data[8].ToString();
-                txtLabel.text = Data2[8].ToString();
+                textDialog.text = Data[8];
+                txtLabel.text = Data2[8];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 Plow2.SetActive(true);
@@ -220,8 +220,8 @@ public class Level : MonoBehaviour
         if (PlayerPrefs.GetInt("currentLevel")==10)
         {
             if (CountShowDialog == 0) {
-                textDialog.text = Data[9].ToString();
-                txtLabel.text = Data2[9].ToString();
+                textDialog.text = Data[9];
+                txtLabel.text = Data2[9];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;

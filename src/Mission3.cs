@@ -34,7 +34,7 @@ public class Mission3 : MonoBehaviour
                 if (countPoint == 1)
                 {
                     col.gameObject.SetActive(false);
-                    Stable.gameObject.SetActive(false);
+                    Stable.SetActive(false);
                     keyMisson3 = true;
                 }
                 break;

@@ -283,7 +283,7 @@ public class UIManager : MonoBehaviour {
         if (carArray[currentCar].activeSelf == false) {
             carArray[currentCar].SetActive(true);
         }
-        carArray[currentCar].transform.position = viewPoint.transform.position;
+        carArray[currentCar].transform.position = viewPoint.position;
         
     }   
 
@@ -293,7 +293,7 @@ public class UIManager : MonoBehaviour {
         if (carArray[currentCar].activeSelf == false) {
             carArray[currentCar].SetActive(true);
         }
-        carArray[currentCar].transform.position = viewPoint.transform.position;
+        carArray[currentCar].transform.position = viewPoint.position;
     }
 
     public void btnPlusSpeed() {
