@@ -28,10 +28,10 @@ public class Level : MonoBehaviour
     /// </summary>
     int CountShowDialog;
     /// <summary>
-    /// Briefings indexed by level minus one, so level 1 uses Data[0] and level 10 uses Data[9];
-    /// keep in step with Data2.
+    /// Indexed by level minus one, so level 1 uses Briefings[0] and level 10 uses Briefings[9];
+    /// keep in step with Titles.
     /// </summary>
-    string[] Data = {
+    string[] Briefings = {
                             "You just bought a small farm, now you will go around the farm by rickshaw. You must complete this mission to be able to continue the next mission.",
                             "A new beginning season, take control the tractor and connect to the plow. Then you control the tractor go to the small plots in front of the farm and start plowing, hoeing. You must complete this mission to be able to continue the next mission.",
                             "Control small truck, go to town and buy 50 kg of wheat, 30 kg of cabbage seed. You must complete this mission to be able to continue the next mission.",
@@ -44,9 +44,9 @@ public class Level : MonoBehaviour
                             "After completing all missions, you have been able to become a real rancher. Well done!"
                        };
     /// <summary>
-    /// Dialog titles, same indexing as Data.
+    /// Dialog titles, same indexing as Briefings.
     /// </summary>
-    string[] Data2 = {   "Visit the farm",
+    string[] Titles = {   "Visit the farm",
                             "Prepare the new season",
                             "Buy seed",
                             "Sow wheat",
@@ -94,8 +94,8 @@ public class Level : MonoBehaviour
         {
             if (CountShowDialog == 0)
             {
-                textDialog.text = Data[0];
-                txtLabel.text = Data2[0];
+                textDialog.text = Briefings[0];
+                txtLabel.text = Titles[0];
                 PointMisson[0].SetActive(true);
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
@@ -110,8 +110,8 @@ public class Level : MonoBehaviour
                 // "GradenLevel" gates which tool changes the plot textures in PlowEnvent: 1 plow,
                 // 2 seeders, 3 irrigation, 4 second plow.
                 PlayerPrefs.SetInt("GradenLevel" ,1);
-                textDialog.text = Data[1];
-                txtLabel.text= Data2[1];
+                textDialog.text = Briefings[1];
+                txtLabel.text= Titles[1];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;
@@ -123,8 +123,8 @@ public class Level : MonoBehaviour
             Debug.Log("Vao nhiem vu 3");
             if (CountShowDialog == 0)
             {
-                textDialog.text = Data[2];
-                txtLabel.text = Data2[2];
+                textDialog.text = Briefings[2];
+                txtLabel.text = Titles[2];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;
@@ -138,8 +138,8 @@ public class Level : MonoBehaviour
             if (CountShowDialog == 0)
             {
                 PlayerPrefs.SetInt("GradenLevel", 2);
-                textDialog.text = Data[3];
-                txtLabel.text = Data2[3];
+                textDialog.text = Briefings[3];
+                txtLabel.text = Titles[3];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;
@@ -150,8 +150,8 @@ public class Level : MonoBehaviour
         {
             if (CountShowDialog == 0)
             {
-                textDialog.text = Data[4];
-                txtLabel.text = Data2[4];
+                textDialog.text = Briefings[4];
+                txtLabel.text = Titles[4];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;
@@ -163,8 +163,8 @@ public class Level : MonoBehaviour
         {
             if (CountShowDialog == 0)
             {
-                textDialog.text = Data[5];
-                txtLabel.text = Data2[5];
+                textDialog.text = Briefings[5];
+                txtLabel.text = Titles[5];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;
@@ -177,8 +177,8 @@ public class Level : MonoBehaviour
         {
             if (CountShowDialog == 0)
             {
-                textDialog.text = Data[6];
-                txtLabel.text = Data2[6];
+                textDialog.text = Briefings[6];
+                txtLabel.text = Titles[6];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 PointMisson[3].SetActive(true);
@@ -192,8 +192,8 @@ public class Level : MonoBehaviour
             if (CountShowDialog == 0)
             {
                 PlayerPrefs.SetInt("GradenLevel", 3);
-                textDialog.text = Data[7];
-                txtLabel.text = Data2[7];
+                textDialog.text = Briefings[7];
+                txtLabel.text = Titles[7];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 cherry.SetActive(true);
@@ -207,8 +207,8 @@ public class Level : MonoBehaviour
             if (CountShowDialog == 0)
             {
                 PlayerPrefs.SetInt("GradenLevel", 4);
-                textDialog.text = Data[8];
-                txtLabel.text = Data2[8];
+                textDialog.text = Briefings[8];
+                txtLabel.text = Titles[8];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 Plow2.SetActive(true);
@@ -220,8 +220,8 @@ public class Level : MonoBehaviour
         if (PlayerPrefs.GetInt("currentLevel")==10)
         {
             if (CountShowDialog == 0) {
-                textDialog.text = Data[9];
-                txtLabel.text = Data2[9];
+                textDialog.text = Briefings[9];
+                txtLabel.text = Titles[9];
                 Dialog.SetActive(true);
                 GetComponent<AdsMode>().ShowVideo();
                 CountShowDialog = 1;
