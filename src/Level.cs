@@ -56,9 +56,6 @@ public class Level : MonoBehaviour
                             "Harvest cherry",
                             "Clean farm",
                             "Congratulations"};
-    public Level()
-    {
-    }
     /// <summary>
     /// Picks the starting level from the menu choice. "Continue" 1 resumes at "CurrentSave" when it
     /// is above 1, else level 1; "Continue" 0 starts at 1. Any other value leaves "currentLevel" as

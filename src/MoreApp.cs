@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class MoreApp : MonoBehaviour {
-    public MoreApp()
-    {}
 	// Use this for initialization
 	void Start () {
 		

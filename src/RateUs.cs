@@ -2,8 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 public class RateUs : MonoBehaviour
 {
-    public RateUs()
-    { }
     // Use this for initialization
     void Start()
     {
