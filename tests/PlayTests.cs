@@ -6,8 +6,8 @@ using UnityStandardAssets.Cameras;
 using UnityStandardAssets.Vehicles.Car;
 using Xunit;
 
-/// <summary>One test a job of ../shared/jobs.md, played through the example's scenes.</summary>
-public class JobTests : Game
+/// <summary>Each part of the game, played through the example's scenes.</summary>
+public class PlayTests : Game
 {
     [Fact]
     public void LoadingFillsItsBarAndOpensTheMenuAfterOneSecond()
